@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so instances carry no state.
+/// </summary>
+public class DataPool {
+}

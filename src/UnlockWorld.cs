@@ -1,0 +1,106 @@
+using RenvoBex;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UnlockWorld : MonoBehaviour
+{
+    public Button[] listWorldBtn;
+    public Button[] listMapBtn;
+    public Sprite[] WorldSprities;
+    public Sprite LockMapSprite;
+    public Sprite UnlockMapSprite; 
+    public Sprite lightStar;
+    public Sprite darkStar;
+    int curMap;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Every world except the first becomes clickable here, whatever the progress.
+        for (int i = 1; i < listWorldBtn.Length; i++)
+        {
+            Image i_ = listWorldBtn[i].image;
+            listWorldBtn[i].interactable = true; 
+        }
+
+        if (listWorldBtn[0])
+        {
+            listWorldBtn[0].interactable = true;
+            Image i_ = listWorldBtn[0].image;
+            i_.color = Color.white;
+        }
+
+        // Five maps make a world: nextMap 7 gives world 1, whose button gets WorldSprities[0].
+        int curworld = StaticValue.nextMap / 5;
+
+        // The bound is this object's child count, yet curworld indexes listWorldBtn, so it must
+        // stay below listWorldBtn.Length.
+        if (curworld <= transform.childCount)
+        {
+            for (int i = 1; i <= curworld; i++)
+            {
+                listWorldBtn[i].image.sprite = WorldSprities[i - 1];
+                listWorldBtn[i].interactable = true;
+            }
+        }
+
+        // There is one star count per map, in listMapBtn order. On a map button, child 0 is the
+        // open marker and children 1 to 3 are stars.
+        int[] star = PlayerPrefsX.GetIntArray("startInMap1");
+        // Every map is drawn locked first, so only maps reopened below show as unlocked.
+        for (int i = 0; i < listMapBtn.Length; i++)
+        {
+            listMapBtn[i].interactable = false;
+
+            listMapBtn[i].image.sprite = LockMapSprite;
+            listMapBtn[i].transform.GetChild(0).gameObject.SetActive(false);
+            listMapBtn[i].transform.GetChild(1).gameObject.GetComponent<Image>().sprite = darkStar;
+            listMapBtn[i].transform.GetChild(2).gameObject.GetComponent<Image>().sprite = darkStar;
+            listMapBtn[i].transform.GetChild(3).gameObject.GetComponent<Image>().sprite = darkStar;
+
+
+        }
+
+        if (listMapBtn[0])
+        {
+            listMapBtn[0].interactable = true;
+
+            listMapBtn[0].image.sprite = UnlockMapSprite;
+            listMapBtn[0].transform.GetChild(0).gameObject.SetActive(true);
+            if (star[0] != 0)
+            {
+                for (int i = 0; i < star[0]; i++)
+                {
+                    listMapBtn[0].transform.GetChild(i + 1).gameObject.GetComponent<Image>().sprite = lightStar;
+                }
+            }
+
+        }
+
+        // Maps 0 through nextMap inclusive open: nextMap 2 opens three maps, and star needs that
+        // many entries.
+        if (StaticValue.nextMap <= listMapBtn.Length)
+        {
+            for (int i = 0; i <= StaticValue.nextMap; i++)
+            {
+                listMapBtn[i].interactable = true;
+
+                listMapBtn[i].image.sprite = UnlockMapSprite;
+                listMapBtn[i].transform.GetChild(0).gameObject.SetActive(true);
+                if (star[i] != 0)
+                {
+                    for (int j = 0; j < star[i]; j++)
+                    {
+                        listMapBtn[i].transform.GetChild(j + 1).gameObject.GetComponent<Image>().sprite = lightStar;
+                    }
+                }
+
+            }
+
+            
+        
+
+        }
+
+    }
+
+}
