@@ -1,4 +1,3 @@
-using RenvoBex;
 using UnityEngine;
 using UnityEngine.UI;
 
