@@ -327,7 +327,7 @@ public class ChangeTurretInfor : MonoBehaviour
     }
     public void OilTimeInscrease(float timePlust)
     {
-        grid[8][8] = (float.Parse(grid[8][8]) + timePlust).ToString();
+        grid[29][8] = (float.Parse(grid[29][8]) + timePlust).ToString();
     }
     public void StunRangeInscrease(float perInscre_)
     {

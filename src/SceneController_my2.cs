@@ -20,6 +20,8 @@ public class SceneController_my2 : MonoBehaviour {
 		// Starts at 19, the last of the twenty map buttons, so toggling depends on mapList having
 		// at least 20 entries.
 		index = 19;
+		mapList = new GameObject[transform.childCount];
+		for (int i = 0; i < transform.childCount; i++) mapList[i] = transform.GetChild(i).gameObject;
 		sc = GameObject.FindGameObjectWithTag("SoundAdsController").GetComponent<SoundController>();
 	}
 	

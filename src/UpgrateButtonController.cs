@@ -1668,7 +1668,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldRocketRangelv1)
             {
-                upgrateTurret.RocketDamageInscrease(1.05f);
+                upgrateTurret.RocketRangeInscrease(1.05f);
                 RocketRangeIndex++;
                 gold = gold - goldRocketRangelv1;
                 PlayerPrefs.SetInt("RocketRangeGold", goldRocketRangelv2);
@@ -1683,7 +1683,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldRocketRangelv2)
             {
-                upgrateTurret.RocketDamageInscrease(1.05f);
+                upgrateTurret.RocketRangeInscrease(1.05f);
                 RocketRangeIndex++;
                 gold = gold - goldRocketRangelv2;
                 PlayerPrefs.SetInt("RocketRangeGold", goldRocketRangelv3);
@@ -1698,7 +1698,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldRocketRangelv3)
             {
-                upgrateTurret.RocketDamageInscrease(1.05f);
+                upgrateTurret.RocketRangeInscrease(1.05f);
                 RocketRangeIndex++;
                 gold = gold - goldRocketRangelv3;
                 PlayerPrefs.SetInt("RocketRangeGold", goldRocketRangelv4);
@@ -1713,7 +1713,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldRocketRangelv4)
             {
-                upgrateTurret.RocketDamageInscrease(1.04f);
+                upgrateTurret.RocketRangeInscrease(1.04f);
                 RocketRangeIndex++;
                 gold = gold - goldRocketRangelv4;
                 RocketRangeText.text = "max";
@@ -1964,7 +1964,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldFireCrit1)
             {
-                upgrateTurret.RocketCritDamage(5, 1.185f);
+                upgrateTurret.FireCrit(5, 1.185f);
                 FireCritIndex++;
                 gold = gold - goldFireCrit1;
                 PlayerPrefs.SetInt("FireCritGold", goldFireCrit2);
@@ -1979,7 +1979,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldFireCrit2)
             {
-                upgrateTurret.RocketCritDamage(10, 1.2f);
+                upgrateTurret.FireCrit(10, 1.2f);
                 FireCritIndex++;
                 gold = gold - goldFireCrit2;
                 PlayerPrefs.SetInt("FireCritGold", goldFireCrit3);
@@ -1994,7 +1994,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldFireCrit3)
             {
-                upgrateTurret.RocketCritDamage(15, 1.194f);
+                upgrateTurret.FireCrit(15, 1.194f);
                 FireCritIndex++;
                 gold = gold - goldFireCrit3;
                 PlayerPrefs.SetInt("FireCritGold", goldFireCrit4);
@@ -2009,7 +2009,7 @@ public class UpgrateButtonController : MonoBehaviour {
         {
             if (gold >= goldFireCrit4)
             {
-                upgrateTurret.RocketCritDamage(20, 1.196f);
+                upgrateTurret.FireCrit(20, 1.196f);
                 FireCritIndex++;
                 gold = gold - goldFireCrit4;
                 FireCritTxt.text = "max";
