@@ -70,7 +70,7 @@ namespace UnityEngine
 			if (building > 0) return;
 			GameObject[] made = pending.ToArray();
 			pending.Clear();
-			foreach (GameObject g in made) if (g.Live) Wake(g);
+			foreach (GameObject g in made) if (g.Live) Wake(g, true);
 		}
 
 		/// <summary>Marks an object as a prefab: outside the scene, with no callbacks, look-ups or physics.</summary>
@@ -179,15 +179,16 @@ namespace UnityEngine
 
 		// ---- activation ----
 
-		static void Wake(GameObject g)
+		static void Wake(GameObject g, bool onlyNew = false)
 		{
+			bool again = onlyNew && g.awoken;
 			g.awoken = true;
 			foreach (Component c in g.components.ToArray())
 			{
-				if (!(c is MonoBehaviour mb) || !g.Live) continue;
+				if (!(c is MonoBehaviour mb) || !g.Live || (onlyNew && mb.awake)) continue;
 				WakeScript(mb);
 			}
-			foreach (Component c in g.components.ToArray()) c.Activated();
+			if (!again) foreach (Component c in g.components.ToArray()) c.Activated();
 		}
 
 		static void WakeScript(MonoBehaviour mb)
@@ -198,6 +199,7 @@ namespace UnityEngine
 
 		internal static void ComponentAdded(Component c)
 		{
+			if (building > 0 && !pending.Contains(c.gameObject)) pending.Add(c.gameObject);
 			if (building > 0 || !c.gameObject.Live) return;
 			if (c is MonoBehaviour mb) WakeScript(mb);
 			c.Activated();
