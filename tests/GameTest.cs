@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a reset engine with the example's scenes registered, and its own data folder.
+/// Each test starts from a reset engine with the example's scenes registered, and its own data folder,
+/// and fails if any script threw along the way.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -25,6 +26,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Directory.Delete(folder, true);
+		Assert.DoesNotContain(Debug.messages, m => m.Contains("Exception"));
 	}
 
 	protected static void Load(int scene)

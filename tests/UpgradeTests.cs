@@ -56,7 +56,7 @@ public class UpgradeTests : GameTest
 	[Fact]
 	public void BackToSelectSavesGoldTiersAndTheFileThenLoadsTheSelectScene()
 	{
-		PlayerPrefs.SetInt("index", 1);
+		Load(2);
 		PlayerPrefs.SetInt("TurretOilUnlInt", 1);
 		Load(2);
 		UpgrateButtonController.gold = 70;
