@@ -38,10 +38,15 @@ public static class Program
 		Engine.Click(GameObject.Find("StartButton"));
 		Say("Start pressed");
 		string last = "";
+		int left = WaySpawner.NumberOfCreepsInMap, lives = int.Parse(Text("LivesText")), killed = 0;
 		for (int second = 0; second < 180; second++)
 		{
 			Engine.RunSeconds(1f);
-			string now = "wave " + Text("WaveText") + ", creeps left " + WaySpawner.NumberOfCreepsInMap + ", lives " + Text("LivesText") + ", money " + Text("MoneyText");
+			// A creep that leaves the map without costing a life was killed (map 1 has no three-life creeps).
+			killed += left - WaySpawner.NumberOfCreepsInMap - (lives - int.Parse(Text("LivesText")));
+			left = WaySpawner.NumberOfCreepsInMap;
+			lives = int.Parse(Text("LivesText"));
+			string now = "wave " + Text("WaveText") + ", creeps killed " + killed + ", creeps left " + left + ", lives " + lives + ", money " + Text("MoneyText");
 			if (now != last) Say("t=" + (second + 1) + "s " + now);
 			last = now;
 			if (GameObject.Find("WinCanvas") != null || GameObject.Find("LoseCanvas") != null) break;

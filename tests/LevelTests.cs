@@ -422,6 +422,11 @@ public class LevelTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("MapSelected"));
 		Assert.Equal(1, PlayerPrefs.GetInt("nextmap"));
 		Assert.Equal("2/1", Text("CurMapText"));
+
+		Get<SceneController_my>("SceneController").Map1Btn();
+		Engine.RunFrames(2);
+		Assert.Equal(0, PlayerPrefs.GetInt("MapSelected"));
+		Assert.Equal("1/1", Text("CurMapText"));
 	}
 
 	[Fact]
