@@ -108,8 +108,6 @@ namespace UnityEngine
 		public readonly List<string> triggers = new List<string>();
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public void SetTrigger(string name) { triggers.Add(name); }
 	}
 
@@ -117,7 +115,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float pitch = 1f, volume = 1f, spatialBlend;
-		public bool playOnAwake = true, loop, mute;
+		public bool playOnAwake = true;
 		public int playCount;
 		bool playing;
 		public bool isPlaying { get { return playing && enabled; } }

@@ -24,7 +24,7 @@ namespace UnityEngine
 		static int sceneToLoad = -1;
 		static AsyncOperation loadOperation;
 		internal static int frame;
-		internal static double time, unscaledTime;
+		internal static double time;
 
 		class InvokeEntry { public MonoBehaviour owner; public string method; public double at; public float repeat; }
 
@@ -37,7 +37,7 @@ namespace UnityEngine
 			foreach (GameObject g in all.ToArray()) g.destroyed = true;
 			all.Clear(); pending.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); touching.Clear();
 			building = 0; sceneToLoad = -1; loadOperation = null; LoadedScene = -1;
-			frame = 0; time = 0; unscaledTime = 0;
+			frame = 0; time = 0;
 			Time.timeScale = 1f; Time.deltaTime = 0f; Time.unscaledDeltaTime = 0f;
 			PlayerPrefs.DeleteAll();
 			Input.Clear(); Input.mousePosition = Vector3.zero; Input.pointerOverUI = false;
@@ -115,7 +115,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = Step;
 			Time.deltaTime = Step * Time.timeScale;
 			time += Time.deltaTime;
-			unscaledTime += Step;
 
 			foreach (MonoBehaviour mb in Scripts())
 			{
@@ -335,12 +334,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, Coroutine which, string methodName = null)
-		{
-			coroutines.RemoveAll(co => co.owner == owner && (which == null || co == which)
-				&& (methodName == null || co.routine.GetType().Name.Contains("<" + methodName + ">")) && (co.done = true));
-		}
-
 		static void Advance(Coroutine co)
 		{
 			bool more;
@@ -430,7 +423,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.activeSelfValue = source.activeSelfValue;
 			map[source] = copy;
 			map[source.transform] = copy.transform;

@@ -40,7 +40,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true, keepOnLoad, prefab, awoken;
 		public Transform transform { get; internal set; }
 		public string tag = "Untagged";
-		public int layer;
 		public override string name { get; set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -156,10 +155,6 @@ namespace UnityEngine
 			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
 		}
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, routine); }
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, null, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine
@@ -211,11 +206,8 @@ namespace UnityEngine
 			get { return parentValue == null ? local : parentValue.position + local; }
 			set { local = parentValue == null ? value : value - parentValue.position; }
 		}
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public void Translate(Vector3 translation, Space relativeTo = Space.Self)
 		{
@@ -234,6 +226,5 @@ namespace UnityEngine
 	{
 		public Vector2 sizeDelta = new Vector2(100f, 100f);
 		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-		public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
 	}
 }

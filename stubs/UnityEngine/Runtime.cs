@@ -12,9 +12,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeScale = 1f;
 		public static float time { get { return (float)Engine.time; } }
-		public static float unscaledTime { get { return (float)Engine.unscaledTime; } }
-		public static float fixedDeltaTime { get { return Engine.Step; } }
-		public static int frameCount { get { return Engine.frame; } }
 	}
 
 	public enum KeyCode { None, Escape, Space, Return, Mouse0 }
@@ -50,7 +47,6 @@ namespace UnityEngine
 		public static string version = "1.0";
 		public static int targetFrameRate = -1;
 		public static bool isQuitRequested { get { return quitRequested; } }
-		public static int loadedLevel { get { return Engine.LoadedScene; } }
 		public static void Quit() { quitRequested = true; }
 		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
 		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(index); }
@@ -60,7 +56,6 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
-		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is float f ? f : 0f; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
@@ -76,7 +71,6 @@ namespace UnityEngine
 		/// <summary>Every message logged since the last reset, kept so the host can read it back.</summary>
 		public static readonly List<string> messages = new List<string>();
 		public static void Log(object message) { messages.Add(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); Console.Error.WriteLine("Error: " + message); }
 	}
 
@@ -91,7 +85,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	/// <summary>Reads a file:// url at once; any other url, or a missing file, sets error and leaves text null.</summary>

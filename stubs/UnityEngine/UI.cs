@@ -14,7 +14,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 		public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
 	}
 }
@@ -34,7 +33,6 @@ namespace UnityEngine.EventSystems
 		public static EventSystem current { get; set; }
 		public GameObject currentSelectedGameObject { get; private set; }
 		void OnEnable() { current = this; }
-		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
 		/// <summary>True when the host said the pointer is over a UI element.</summary>
 		public bool IsPointerOverGameObject() { return Input.pointerOverUI; }
 		public bool IsPointerOverGameObject(int pointerId) { return Input.pointerOverUI; }
