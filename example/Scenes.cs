@@ -72,7 +72,7 @@ public static class Scenes
 	public static TextAsset Data(string file) { return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", file))); }
 
 	/// <summary>What every scene has: the "SoundAdsController" object (sounds, ads, saved data), the camera, the event system.</summary>
-	static GameObject SoundAds()
+	static GameObject CommonObjects()
 	{
 		GameObject g = Make("SoundAdsController", null, typeof(AudioSource), typeof(SoundController), typeof(AdsController), typeof(StaticValue));
 		g.tag = "SoundAdsController";
@@ -115,7 +115,7 @@ public static class Scenes
 
 	public static void Menu()
 	{
-		SoundAds();
+		CommonObjects();
 		GameObject.Find("Main Camera").AddComponent<FPSDisplay>();
 		GameObject loading = Hidden("LoadingImage", null, typeof(RectTransform), typeof(Image));
 		MainSceneControll menu = Make("MainSceneControll", null).AddComponent<MainSceneControll>();
@@ -132,7 +132,7 @@ public static class Scenes
 
 	public static void Select()
 	{
-		SoundAds();
+		CommonObjects();
 		GameObject loading = Hidden("LoadingImage", null, typeof(RectTransform), typeof(Image));
 
 		SceneController_my2 maps = Make("SceneController", null).AddComponent<SceneController_my2>();
@@ -190,7 +190,7 @@ public static class Scenes
 
 	public static void Upgrade()
 	{
-		SoundAds();
+		CommonObjects();
 		Make("UpgratePanelContainer", null).AddComponent<UpgratePanelContainer>();
 		GameObject upgrades = Make("Upgrades", null);
 		upgrades.AddComponent<ChangeTurretInfor>().file = Data("TurretInfo3.csv");
@@ -216,7 +216,7 @@ public static class Scenes
 
 	public static void Level()
 	{
-		GameObject soundAds = SoundAds();
+		GameObject soundAds = CommonObjects();
 		GameObject cam = GameObject.Find("Main Camera");
 		ReadTurretCsv3 turrets = cam.AddComponent<ReadTurretCsv3>();
 		turrets.apkBool = true;

@@ -397,7 +397,7 @@ namespace UnityEngine
 
 		// ---- instantiate ----
 
-		internal static T Copy<T>(T original, Vector3? position, Quaternion? rotation, Transform parent) where T : Object
+		internal static T Copy<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
 		{
 			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>();
@@ -413,8 +413,7 @@ namespace UnityEngine
 			if (building == 0) foreach (GameObject g in Hierarchy(copy)) pending.Remove(g);
 			copy.name = source.name + "(Clone)";
 			copy.transform.rotation = rotation ?? source.transform.rotation;
-			if (parent != null) copy.transform.SetParent(parent, false);
-			copy.transform.position = position ?? (parent != null ? parent.position + source.transform.localPosition : source.transform.position);
+			copy.transform.position = position ?? source.transform.position;
 			if (building == 0) Activate(copy);
 			return original is GameObject ? (T)(Object)copy : (T)(Object)map[original];
 		}

@@ -28,10 +28,8 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { if (obj) Engine.ScheduleDestroy(obj, t); }
 		public static void DontDestroyOnLoad(Object obj) { GameObject go = obj as GameObject ?? (obj as Component)?.gameObject; if (go) go.transform.root.gameObject.keepOnLoad = true; }
 
-		public static T Instantiate<T>(T original) where T : Object { return Engine.Copy(original, null, null, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return Engine.Copy(original, null, null, parent); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Engine.Copy(original, position, rotation, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return Engine.Copy(original, position, rotation, parent); }
+		public static T Instantiate<T>(T original) where T : Object { return Engine.Copy(original, null, null); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Engine.Copy(original, position, rotation); }
 	}
 
 	public class GameObject : Object
