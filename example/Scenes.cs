@@ -137,7 +137,8 @@ public static class Scenes
 
 		SceneController_my2 maps = Make("SceneController", null).AddComponent<SceneController_my2>();
 		maps.LoadingImage = loading;
-		for (int i = 1; i <= 20; i++) Make("Map" + i, maps.transform);
+		// One preview shows at a time: the one at the start index (19) of SceneController_my2.
+		for (int i = 1; i <= 20; i++) Make("Map" + i, maps.transform).SetActive(i == 20);
 		MakeButton("LeftArrow", null, maps.ToggleLeft);
 		MakeButton("RightArrow", null, maps.ToggleRight);
 		MakeButton("UpgradeButton", null, maps.OpenUpgrateScene);
@@ -175,6 +176,8 @@ public static class Scenes
 		scroll.scrollSpeed = 10;
 
 		UnlockWorld unlock = Make("UnlockWorld", null).AddComponent<UnlockWorld>();
+		// UnlockWorld counts its children as the worlds it may unlock: one per locked world.
+		for (int i = 2; i <= 4; i++) Make("LockedWorld" + i, unlock.transform);
 		unlock.listWorldBtn = worlds;
 		unlock.listMapBtn = mapButton;
 		unlock.WorldSprities = new[] { Art("World2"), Art("World3"), Art("World4") };
@@ -255,6 +258,8 @@ public static class Scenes
 		BuildManager build = game.AddComponent<BuildManager>();
 		UImanager ui = game.AddComponent<UImanager>();
 		WaySpawner waves = game.AddComponent<WaySpawner>();
+		// Lives at the start: the win popup's three stars need exactly 20 left.
+		build.ScoreStart = 20;
 		build.buildEffect = Prefab("BuildEffect", typeof(DestroyMe));
 		build.moneyLeftText = Label("MoneyText", null);
 		build.creepsPassedText = Label("CreepsPassedText", null);

@@ -15,7 +15,7 @@ public class LevelTests : GameTest
 		Assert.Null(Find("Map1"));
 		Assert.Equal("2/2", Text("CurMapText"));
 		Assert.Equal("1/4", Text("WaveText"));
-		Assert.Equal("10", Text("LivesText"));
+		Assert.Equal("20", Text("LivesText"));
 		Assert.Equal("40", Text("MoneyText"));
 	}
 
@@ -204,7 +204,7 @@ public class LevelTests : GameTest
 		foreach (GameObject c in creeps) c.transform.position = Scenes.Route0[3];
 		Engine.RunFrames(2);
 
-		Assert.Equal("6", Text("LivesText"));
+		Assert.Equal("16", Text("LivesText"));
 		Assert.All(creeps, c => Assert.True(c == null));
 		Assert.Null(Find("LoseCanvas"));
 	}
@@ -212,16 +212,14 @@ public class LevelTests : GameTest
 	[Fact]
 	public void LivesBelowZeroShowTheLosePopupAnAdAndFreezeTime()
 	{
-		StartLevel(0);
+		StartLevel(19);
 		Engine.RunFrames(1);
 		int shown = AndroidAdMobController.Instance.ShownInterstitials;
-		Get<BuildManager>("GameManager").ScoreIntPass = 0;
 		Click("StartButton");
-		Engine.RunFrames(2);
-		Creeps()[0].transform.position = Scenes.Route0[3];
-		Engine.RunFrames(1);
+		for (int i = 0; i < 120f / Engine.Step && Find("LoseCanvas") == null; i++) Engine.RunFrames(1);
 
 		Assert.NotNull(Find("LoseCanvas"));
+		Assert.Equal(-3, Get<BuildManager>("GameManager").ScoreIntPass);
 		Assert.NotNull(Find("FireWallWhenLose"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(shown + 1, AndroidAdMobController.Instance.ShownInterstitials);
@@ -253,10 +251,9 @@ public class LevelTests : GameTest
 		Engine.RunSeconds(0.2f);
 
 		Assert.NotNull(Find("WinCanvas"));
-		Assert.NotNull(Find("Star2"));
-		Assert.Null(Find("Star3"));
-		Assert.Equal(110, PlayerPrefs.GetInt("Gold"));
-		Assert.Equal(2, PlayerPrefsX.GetIntArray("startInMap1")[0]);
+		Assert.NotNull(Find("Star3"));
+		Assert.Equal(115, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(3, PlayerPrefsX.GetIntArray("startInMap1")[0]);
 		Assert.Equal(1, PlayerPrefs.GetInt("nextmap"));
 	}
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -89,6 +90,20 @@ public class MenuAndSelectTests : GameTest
 	}
 
 	[Fact]
+	public void EveryFifthMapUnlockedGivesTheNextWorldItsSprite()
+	{
+		PlayerPrefs.SetInt("nextmap", 10);
+		Load(1);
+
+		Assert.Equal("World2", Get<Button>("World2").image.sprite.name);
+		Assert.Equal("World3", Get<Button>("World3").image.sprite.name);
+		Assert.Null(Get<Button>("World4").image.sprite);
+		PlayerPrefs.SetInt("nextmap", 15);
+		Load(1);
+		Assert.Equal("World4", Get<Button>("World4").image.sprite.name);
+	}
+
+	[Fact]
 	public void DraggingTheWorldsSnapsToTheNearestAndItsButtonOpensItsPopup()
 	{
 		Load(1);
@@ -128,12 +143,13 @@ public class MenuAndSelectTests : GameTest
 	public void TheSelectSceneArrowsStepThroughTheMapsAndItsButtonsLoadTheirScenes()
 	{
 		Load(1);
+		Assert.Equal(new[] { "Map20" }, ShownPreviews());
 		Click("RightArrow");
-		Assert.NotNull(Find("Map1"));
-		Assert.Null(Find("Map20"));
+		Assert.Equal(new[] { "Map1" }, ShownPreviews());
 		Click("LeftArrow");
+		Assert.Equal(new[] { "Map20" }, ShownPreviews());
 		Click("LeftArrow");
-		Assert.NotNull(Find("Map19"));
+		Assert.Equal(new[] { "Map19" }, ShownPreviews());
 
 		Click("UpgradeButton");
 		Engine.RunFrames(1);
@@ -145,6 +161,8 @@ public class MenuAndSelectTests : GameTest
 		Engine.RunFrames(1);
 		Assert.Equal(0, Engine.LoadedScene);
 	}
+
+	static string[] ShownPreviews() { return Enumerable.Range(1, 20).Select(i => "Map" + i).Where(n => Find(n) != null).ToArray(); }
 
 	[Fact]
 	public void TheGoldShopOpensAndAnUnpaidPurchaseAddsNoGold()
