@@ -176,8 +176,8 @@ public static class Scenes
 		scroll.scrollSpeed = 10;
 
 		UnlockWorld unlock = Make("UnlockWorld", null).AddComponent<UnlockWorld>();
-		// UnlockWorld counts its children as the worlds it may unlock: one per locked world.
-		for (int i = 2; i <= 4; i++) Make("LockedWorld" + i, unlock.transform);
+		// UnlockWorld counts its children as the worlds it may unlock: one per world.
+		for (int i = 1; i <= 4; i++) Make("LockedWorld" + i, unlock.transform);
 		unlock.listWorldBtn = worlds;
 		unlock.listMapBtn = mapButton;
 		unlock.WorldSprities = new[] { Art("World2"), Art("World3"), Art("World4") };

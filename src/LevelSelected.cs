@@ -37,10 +37,10 @@ public class LevelSelected : MonoBehaviour {
 			listButton [0].interactable = true;
 		}
 
-		//enable buttons up to StaticValue.nextMap
-		if(StaticValue.nextMap < transform.childCount)
+		//enable buttons up to StaticValue.nextMap, or all of them once the last map is won
+		if(StaticValue.nextMap <= transform.childCount)
 		{
-			for(int i = 0; i <= StaticValue.nextMap; i ++)
+			for(int i = 0; i <= StaticValue.nextMap && i < listButton.Length; i ++)
 			{
 				Image imgButton = listButton[i].image;
 				if(imgButton)

@@ -14,11 +14,11 @@ public class UnlockWorld : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Every world except the first becomes clickable here, whatever the progress.
+        // Every world except the first is locked here; the worlds reached are opened below.
         for (int i = 1; i < listWorldBtn.Length; i++)
         {
             Image i_ = listWorldBtn[i].image;
-            listWorldBtn[i].interactable = true; 
+            listWorldBtn[i].interactable = false; 
         }
 
         if (listWorldBtn[0])
@@ -31,11 +31,10 @@ public class UnlockWorld : MonoBehaviour
         // Five maps make a world: nextMap 7 gives world 1, whose button gets WorldSprities[0].
         int curworld = StaticValue.nextMap / 5;
 
-        // The bound is this object's child count, yet curworld indexes listWorldBtn, so it must
-        // stay below listWorldBtn.Length.
+        // The bound is this object's child count, and the loop stops at the last of listWorldBtn.
         if (curworld <= transform.childCount)
         {
-            for (int i = 1; i <= curworld; i++)
+            for (int i = 1; i <= curworld && i < listWorldBtn.Length; i++)
             {
                 listWorldBtn[i].image.sprite = WorldSprities[i - 1];
                 listWorldBtn[i].interactable = true;
@@ -76,10 +75,10 @@ public class UnlockWorld : MonoBehaviour
         }
 
         // Maps 0 through nextMap inclusive open: nextMap 2 opens three maps, and star needs that
-        // many entries.
+        // many entries. Once the last map is won (nextMap = listMapBtn.Length) every map opens.
         if (StaticValue.nextMap <= listMapBtn.Length)
         {
-            for (int i = 0; i <= StaticValue.nextMap; i++)
+            for (int i = 0; i <= StaticValue.nextMap && i < listMapBtn.Length; i++)
             {
                 listMapBtn[i].interactable = true;
 

@@ -90,22 +90,32 @@ public class MenuAndSelectTests : GameTest
 	}
 
 	[Fact]
-	public void EveryFifthMapUnlockedGivesTheNextWorldItsSprite()
+	public void EveryFifthMapOpensTheNextWorldAndTheLastWinOpensEverything()
 	{
 		PlayerPrefs.SetInt("nextmap", 10);
 		Load(1);
 
 		Assert.Equal("World2", Get<Button>("World2").image.sprite.name);
 		Assert.Equal("World3", Get<Button>("World3").image.sprite.name);
+		Assert.True(Get<Button>("World3").interactable);
 		Assert.Null(Get<Button>("World4").image.sprite);
+		Assert.False(Get<Button>("World4").interactable);
 		PlayerPrefs.SetInt("nextmap", 15);
 		Load(1);
 		Assert.Equal("World4", Get<Button>("World4").image.sprite.name);
+
+		PlayerPrefs.SetInt("nextmap", 20);
+		Load(1);
+		Assert.True(Get<Button>("World4").interactable);
+		Assert.True(Get<Button>("MapButton20").interactable);
+		Assert.Equal("UnlockMap", Get<Button>("MapButton20").image.sprite.name);
+		Assert.Equal(Color.white, Get<Button>("MapButton20").image.color);
 	}
 
 	[Fact]
 	public void DraggingTheWorldsSnapsToTheNearestAndItsButtonOpensItsPopup()
 	{
+		PlayerPrefs.SetInt("nextmap", 10);
 		Load(1);
 		SelecScrollCotroller scroll = Get<SelecScrollCotroller>("ScrollController");
 		Assert.True(SelecScrollCotroller.showAnim);
