@@ -62,8 +62,8 @@ public class ReadCreepCsv : MonoBehaviour
 	/// <summary>
 	/// Each PassCreepN method looks up the row whose first cell is exactly "N". It then overwrites
 	/// creepMaxhealth_ and creepSpeed_, which callers read afterwards. If no row matches,
-	/// Find_Creeps returns null and the access throws. float.Parse uses the current culture, so
-	/// "1.5" can fail where the decimal separator is a comma.
+	/// Find_Creeps returns null and the access throws. float.Parse uses the current culture, which
+	/// StaticValue sets to the invariant one, so "1.5" reads the same on every device.
 	/// </summary>
 	public void PassCreep1CsvInfo()
 	{

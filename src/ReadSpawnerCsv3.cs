@@ -85,8 +85,8 @@ public class ReadSpawnerCsv3 : MonoBehaviour
 				arrayCreepTypeIndex[sp][multiIf] = Convert.ToInt16(arrayCreepTypeStr[sp][multiIf]);
 				arrayNumOfTurnIndex[sp][multiIf] = Convert.ToInt16(arrayNumOfTurnStr[sp][multiIf]);
 				arrayWaySelectCsvIndex[sp][multiIf] = Convert.ToInt16(arrayWaySelectCsvStr[sp][multiIf]);
-				// float.Parse follows the current culture, so a decimal point may not parse under
-				// a comma-decimal locale.
+				// float.Parse follows the current culture, which StaticValue sets to the invariant
+				// one, so a decimal point parses under any locale.
 				arrayTimeCsvIndex[sp][multiIf] = float.Parse(arrayTimeCsvStr[sp][multiIf]);
 			}
 		}

@@ -178,8 +178,8 @@ public class ReadTurretCsv3 : MonoBehaviour {
 	/// </summary>
 	private void BuyInfoCanon()
 	{
-		// int.Parse and float.Parse follow the current culture. On a device whose decimal
-		// separator is a comma, a value such as "1.5" fails to parse or is read differently.
+		// int.Parse and float.Parse follow the current culture, which StaticValue sets to the
+		// invariant one, so a value such as "1.5" reads the same on every device.
 		critChance_ = int.Parse(Find_Turret("Canon1").CritChanceSlowTime);
 		critDamage_ = float.Parse(Find_Turret("Canon1").CritDamage);
 		stunChance_ = int.Parse(Find_Turret("Canon1").StunChance);

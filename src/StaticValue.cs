@@ -34,6 +34,9 @@ public class StaticValue : MonoBehaviour {
 	public float slowTime_;
 
 	void Awake(){
+		// The CSV tables hold numbers with a decimal point in comma-separated cells, so every
+		// script reads and writes numbers the same way whatever the device's locale.
+		System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		if (PlayerPrefs.GetInt ("index")==0) {
 						PlayerPrefs.SetInt ("Gold", 100);
 						PlayerPrefs.SetInt ("TurretTimeUnlInt", 0);
@@ -139,7 +142,8 @@ public class StaticValue : MonoBehaviour {
 				PlayerPrefs.SetInt ("RocketDoubleGold", 50);
 			}
 			turretPathStr = readStringFromFile ("TurretInfo3.csv");
-			if (turretPathStr == null) {
+			// The saved rocket damage is cut once, not again at every later version.
+			if (turretPathStr == null || PlayerPrefs.GetInt ("RocketDamageCut") == 1) {
 				return;
 			}
 			if (turretPathStr != null) {
@@ -147,6 +151,7 @@ public class StaticValue : MonoBehaviour {
 			}
 			
 			RocketDamageInscrease(0.9f);
+			PlayerPrefs.SetInt ("RocketDamageCut", 1);
 			SaveData ();
 
 		}
@@ -176,7 +181,7 @@ public class StaticValue : MonoBehaviour {
 	IEnumerator GetSpawnCsvFromGoogle()
 	{
 		yield return new WaitForSeconds(1); // <= do not work without it
-		WWW www1 = new WWW("file:///D:/Resource/SpawnerCsv3.csv");
+		WWW www1 = new WWW("file://" + pathForDocumentsFile("SpawnerCsv3.csv"));
 		yield return www1;
 		if(www1.error == null)
 		{
@@ -191,7 +196,7 @@ public class StaticValue : MonoBehaviour {
 	IEnumerator GetCreepCsvFromGoogle()
 	{
 		yield return new WaitForSeconds(1); // <= do not work without it
-		WWW www2 = new WWW("file:///D:/Resource/Creeps.csv");
+		WWW www2 = new WWW("file://" + pathForDocumentsFile("Creeps.csv"));
 		yield return www2;
 		if(www2.error == null)
 		{
@@ -203,7 +208,7 @@ public class StaticValue : MonoBehaviour {
 	IEnumerator GetTurretsvFromGoogle()
 	{
 		yield return new WaitForSeconds(1); // <= do not work without it
-		WWW www1 = new WWW("file:///D:/Resource/TurretInfo3.csv");
+		WWW www1 = new WWW("file://" + pathForDocumentsFile("TurretInfo3.csv"));
 		yield return www1;
 		if(www1.error == null)
 		{
@@ -485,7 +490,7 @@ public class StaticValue : MonoBehaviour {
 	
 	public void OilTimeInscrease(float timePlust)
 	{
-		grid[8][8] = (float.Parse(grid[8][8])+timePlust).ToString();
+		grid[29][8] = (float.Parse(grid[29][8])+timePlust).ToString();
 	}//OilTimeInscrease
 	
 	public void StunRangeInscrease(float perInscre_)

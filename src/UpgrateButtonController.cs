@@ -2092,6 +2092,7 @@ public class UpgrateButtonController : MonoBehaviour {
             FireCostIndex = 4;
         }
         Debug.Log("levelNangcap: " + FireCostIndex);
+        SaveBtn();
     }
 
 

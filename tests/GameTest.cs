@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +19,7 @@ public abstract class GameTest : IDisposable
 	{
 		Directory.CreateDirectory(folder);
 		Engine.Reset(folder);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Scenes.Register();
 		BillingStore.AnswerPaidInTest(false);
 		AdsController.isLoadFull = false;

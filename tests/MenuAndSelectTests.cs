@@ -53,7 +53,7 @@ public class MenuAndSelectTests : GameTest
 	}
 
 	[Fact]
-	public void AVersionChangeRepricesRocketsAndCutsTheSavedRocketDamage()
+	public void AVersionChangeRepricesRocketsAndCutsTheSavedRocketDamageOnce()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("RocketDamageIndex", 2);
@@ -66,6 +66,12 @@ public class MenuAndSelectTests : GameTest
 		Assert.Equal(18f, float.Parse(SavedRow(folder, 9)[2]), 3);
 		Engine.RunSeconds(1.1f);
 		Assert.Null(StaticValue.SpawnerGoogleStr);
+		Assert.Contains("Rocket1,4,18,", StaticValue.TurretGoogleStr);
+
+		Application.version = "3.0";
+		Load(0);
+		Application.version = "1.0";
+		Assert.Equal(18f, float.Parse(SavedRow(folder, 9)[2]), 3);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -8,6 +9,10 @@ public class UpgradeTests : GameTest
 	[Fact]
 	public void AnUpgradeTakesItsPriceRaisesItsTierAndTheNextLevelReadsTheSavedFile()
 	{
+		// On a device whose locale writes decimals with a comma.
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		CultureInfo.CurrentCulture = comma;
 		Load(2);
 		Controller().CanonDamage();
 		Engine.RunFrames(1);
@@ -18,6 +23,7 @@ public class UpgradeTests : GameTest
 		Assert.Equal("20", Text("CanonDamaText"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CanonDamageIndex"));
 		Assert.Equal(10.5f, float.Parse(SavedRow(folder, 1)[2]), 3);
+		Assert.Equal(13, SavedRow(folder, 1).Length);
 
 		StartLevel(0);
 		ReadTurretCsv3 table = Get<ReadTurretCsv3>("Main Camera");
