@@ -26,6 +26,10 @@ public class AdsController : MonoBehaviour
 		isLoadFull = true;
 	}
 
+	void OnDestroy(){
+		AndroidAdMobController.Instance.OnInterstitialLoaded -= OnFullLoaded;
+	}
+
 	// Use this for initialization
 	void Start ()
 	{

@@ -88,9 +88,9 @@ public class Bullet : MonoBehaviour {
 		
 		float distanceThisFrame = speed * Time.deltaTime;
 		
-		// Counts as a hit when the remaining distance is within 0.1 of this frame's step, e.g.
-		// speed 10 at 0.02 s steps 0.2.
-		if(Mathf.Abs(dir.magnitude-distanceThisFrame)<=0.1f)
+		// Counts as a hit when the remaining distance is at most this frame's step plus 0.1, e.g.
+		// speed 10 at 0.02 s steps 0.2, so a fast bullet cannot step past its target.
+		if(dir.magnitude-distanceThisFrame<=0.1f)
 		{
 			// A bulletSlow of 0 means a damage bullet; any other value takes the slow path.
 			if(bulletSlow==0)
@@ -228,8 +228,8 @@ public class Bullet : MonoBehaviour {
 				{
 					GameObject effect = (GameObject)Instantiate (SpecialFxOnCreeps, this.transform.position, transform.rotation);
 					effect.transform.parent=enemy.transform;
-					SpecialFxOnCreeps.transform.position=new Vector3(0,0,0);
-					Destroy(effect);
+					effect.transform.localPosition=new Vector3(0,0,0);
+					Destroy(effect,slowDuration);
 				}
 			}
 		}

@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Deactivates rather than destroys, so pooled effects can be reused; the timer starts only in
-/// Start, on first activation.
+/// Deactivates rather than destroys, so pooled effects can be reused; the timer starts on every
+/// activation.
 /// </summary>
 public class DeactivePoolObjByTime : MonoBehaviour {
 	public float lifeTime;
 	private float timer;
 
-	void Start () 
+	void OnEnable () 
 	{
 		StartCoroutine(deactiveBytime(lifeTime));
 	}

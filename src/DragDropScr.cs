@@ -207,6 +207,7 @@ public class DragDropScr : MonoBehaviour,IDragHandler, IEndDragHandler
 		// A failed drag re-arms the out-of-crystal message for the next attempt.
 		if (dropableBool==false) {
 			checkShowOutCrystalBool=true;
+			TouchMap.isPanning = true;
 			return;
 		}
 		if (numOfButton != 10)
@@ -223,8 +224,8 @@ public class DragDropScr : MonoBehaviour,IDragHandler, IEndDragHandler
 			{
 				GameObject touchedNode=hit.collider.gameObject;
 				Node node=touchedNode.GetComponent<Node>();
-				// Assumes any collider under the pointer carries a Node.
-				node.BuildTurretOnThisNode();
+				// A collider without a Node, such as a creep, builds nothing.
+				if(node) node.BuildTurretOnThisNode();
 			}
 			//touchされた場所＆ゲームぼーど部分と突き差っているかをcheck 
 			//これは何も繋がらない時。その時は"Log"をする。 

@@ -63,6 +63,10 @@ public class SoundController : MonoBehaviour
 
         audioSource.spatialBlend = 1f;
         audioSource.clip = clip;
+        if (randomizePitch == true)
+        {
+            audioSource.pitch = Random.Range(randompitchMin, randompitchMax);
+        }
 
         audioSource.Play();
 

@@ -142,10 +142,12 @@ public class TurretFireScr : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A destroyed enemy also compares equal to null here, so the flame stops.
+        // A destroyed enemy also compares equal to null here, so the flame and its sound stop.
         if (target == null)
         {
             fireThrowFx.SetActive(false);
+            playSoundBool = true;
+            audioS.Stop();
             return;
         }
 

@@ -42,6 +42,13 @@ public class LevelEffectsTests : GameTest
 		Assert.Equal(1, fx.GetComponent<AudioSource>().playCount);
 		Engine.RunSeconds(1.1f);
 		Assert.False(fx.activeSelf);
+
+		// Reused for the next creep, it times out again.
+		Creeps()[0].GetComponent<EnemyHealth>().AddDamage(100);
+		Engine.RunFrames(2);
+		Assert.True(fx.activeSelf);
+		Engine.RunSeconds(1.1f);
+		Assert.False(fx.activeSelf);
 	}
 
 	[Fact]

@@ -58,15 +58,23 @@ public class LevelTests : GameTest
 		Assert.Null(NodeAt(0).turret);
 		Assert.Equal(1, Find("OutCrystalContainer").transform.childCount);
 
+		Assert.True(TouchMap.isPanning);
+
 		DropIcon("ShopCanonTurret", new Vector3(-8, -4));
 		Assert.Equal(40, PlayerStart.Money);
 		Assert.Null(GameObject.Find("TowerCanonContainerAnim(Clone)"));
+		// The base's collider carries no Node.
+		DropIcon("ShopCanonTurret", Scenes.Route0[3]);
+		Assert.Equal(40, PlayerStart.Money);
+		Assert.True(TouchMap.isPanning);
 	}
 
 	[Fact]
 	public void CanonBulletsDamageTheNearestCreepInRange()
 	{
 		GameObject turret = BuildAndStart("ShopCanonTurret");
+		// A fast bullet steps 2 units a frame, far past the 0.1 hit margin.
+		turret.GetComponentInChildren<Turret>().bulletSpeed = 100f;
 		Engine.RunSeconds(5.5f);
 
 		EnemyHealth first = Creeps()[0].GetComponent<EnemyHealth>();
@@ -144,14 +152,19 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void FlameBurnsCreepsInsideIt()
+	public void FlameBurnsCreepsInsideItAndFallsSilentWhenItsTargetDies()
 	{
-		BuildAndStart("ShopFireTurret");
+		GameObject turret = BuildAndStart("ShopFireTurret");
 		Engine.RunSeconds(6.5f);
 
 		Assert.NotNull(GameObject.Find("FireThrowFx"));
 		EnemyHealth first = Creeps()[0].GetComponent<EnemyHealth>();
 		Assert.True(first.currentHealth < first.maxHealth);
+		AudioSource sound = turret.GetComponentInChildren<AudioSource>();
+		Assert.True(sound.isPlaying);
+		foreach (GameObject creep in Creeps()) creep.GetComponent<EnemyHealth>().AddDamage(100000);
+		Engine.RunFrames(2);
+		Assert.False(sound.isPlaying);
 	}
 
 	[Fact]
