@@ -177,7 +177,7 @@ public static class Scenes
 
 		UnlockWorld unlock = Make("UnlockWorld", null).AddComponent<UnlockWorld>();
 		// UnlockWorld counts its children as the worlds it may unlock: one per world.
-		for (int i = 1; i <= 4; i++) Make("LockedWorld" + i, unlock.transform);
+		for (int i = 1; i <= 4; i++) Make("WorldSlot" + i, unlock.transform);
 		unlock.listWorldBtn = worlds;
 		unlock.listMapBtn = mapButton;
 		unlock.WorldSprities = new[] { Art("World2"), Art("World3"), Art("World4") };
