@@ -31,7 +31,7 @@ public class ChangeTurretInfor : MonoBehaviour
     string[][] grid;
 
 
-    string turretPathStr;
+    string savedTurretCsvStr;
     void Awake(){
 
     }
@@ -41,14 +41,14 @@ public class ChangeTurretInfor : MonoBehaviour
     {
         // A saved copy on the device takes precedence over the bundled file. readStringFromFile
         // returns null only when no saved file exists.
-        turretPathStr = readStringFromFile("TurretInfo3.csv");
-        if (turretPathStr == null)
+        savedTurretCsvStr = readStringFromFile("TurretInfo3.csv");
+        if (savedTurretCsvStr == null)
         {
             grid = CsvParser2.Parse(file.text);
         }
-        if (turretPathStr != null)
+        if (savedTurretCsvStr != null)
         {
-            grid = CsvParser2.Parse(turretPathStr);
+            grid = CsvParser2.Parse(savedTurretCsvStr);
         }
     }
 

@@ -41,12 +41,11 @@ public class ReadSpawnerCsv3 : MonoBehaviour
 		
 		//ここからはすべて共通
 		string[][] csvSpawnerPat = CsvParser2.Parse(SpawnerGoolge);
-		for(int s = 0; s < 20; s++){
-			arrayListCreepTypeStr[s] = new List<string>();
-			arrayListNumOfTurnStr[s] = new List<string>();
-			arrayListWaySelectStr[s] = new List<string>();
-			arrayTimeListStr[s] = new List<string>();
-			int i = s;
+		for(int i = 0; i < 20; i++){
+			arrayListCreepTypeStr[i] = new List<string>();
+			arrayListNumOfTurnStr[i] = new List<string>();
+			arrayListWaySelectStr[i] = new List<string>();
+			arrayTimeListStr[i] = new List<string>();
 			// Row 0 is skipped as a header. Pattern i owns columns i*4 to i*4+3; pattern 2, for
 			// example, reads columns 8 to 11.
 			for(int j = 1; j < csvSpawnerPat.Length; j++){//j=読み出す縦の列
@@ -79,15 +78,15 @@ public class ReadSpawnerCsv3 : MonoBehaviour
 			arrayNumOfTurnIndex[sp] = new int[arrayCreepTypeStr[sp].Length];
 			arrayWaySelectCsvIndex[sp] = new int[arrayCreepTypeStr[sp].Length];
 			arrayTimeCsvIndex[sp] = new float[arrayTimeCsvStr[sp].Length];
-			for(int multiIf = 0; multiIf < arrayCreepTypeStr[sp].Length; multiIf++){
+			for(int j = 0; j < arrayCreepTypeStr[sp].Length; j++){
 				// Convert.ToInt16 throws on text that is not a whole number or lies outside -32768
 				// to 32767.
-				arrayCreepTypeIndex[sp][multiIf] = Convert.ToInt16(arrayCreepTypeStr[sp][multiIf]);
-				arrayNumOfTurnIndex[sp][multiIf] = Convert.ToInt16(arrayNumOfTurnStr[sp][multiIf]);
-				arrayWaySelectCsvIndex[sp][multiIf] = Convert.ToInt16(arrayWaySelectCsvStr[sp][multiIf]);
+				arrayCreepTypeIndex[sp][j] = Convert.ToInt16(arrayCreepTypeStr[sp][j]);
+				arrayNumOfTurnIndex[sp][j] = Convert.ToInt16(arrayNumOfTurnStr[sp][j]);
+				arrayWaySelectCsvIndex[sp][j] = Convert.ToInt16(arrayWaySelectCsvStr[sp][j]);
 				// float.Parse follows the current culture, which StaticValue sets to the invariant
 				// one, so a decimal point parses under any locale.
-				arrayTimeCsvIndex[sp][multiIf] = float.Parse(arrayTimeCsvStr[sp][multiIf]);
+				arrayTimeCsvIndex[sp][j] = float.Parse(arrayTimeCsvStr[sp][j]);
 			}
 		}
 	}

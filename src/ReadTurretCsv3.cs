@@ -77,16 +77,16 @@ public class ReadTurretCsv3 : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		string filePathStr = readStringFromFile("TurretInfo3.csv");
+		string savedTurretCsvStr = readStringFromFile("TurretInfo3.csv");
 
 		// The bundled asset is used only when no override file exists. An override file that
 		// exists but is empty yields an empty string, not null, so it still wins and produces an
 		// empty table.
-		if (filePathStr == null)
+		if (savedTurretCsvStr == null)
 			FileTurretCsvStr = file.text;
 		
-		if(filePathStr!=null)
-			FileTurretCsvStr = filePathStr;
+		if(savedTurretCsvStr!=null)
+			FileTurretCsvStr = savedTurretCsvStr;
 		
 		// Load must run before any Pass method, because those methods look rows up by name in
 		// rowList.

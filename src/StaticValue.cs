@@ -17,7 +17,7 @@ public class StaticValue : MonoBehaviour {
 	public static int creepsPosInArray;
 
 	private string[][] grid;
-	private string turretPathStr;
+	private string savedTurretCsvStr;
 	private System.Collections.Generic.List<string> turret ;
 	public float range_; //range
 	public float bulletDamage_; //damage
@@ -141,13 +141,13 @@ public class StaticValue : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("RocketCritIndex")==3) {
 				PlayerPrefs.SetInt ("RocketDoubleGold", 50);
 			}
-			turretPathStr = readStringFromFile ("TurretInfo3.csv");
+			savedTurretCsvStr = readStringFromFile ("TurretInfo3.csv");
 			// The saved rocket damage is cut once, not again at every later version.
-			if (turretPathStr == null || PlayerPrefs.GetInt ("RocketDamageCut") == 1) {
+			if (savedTurretCsvStr == null || PlayerPrefs.GetInt ("RocketDamageCut") == 1) {
 				return;
 			}
-			if (turretPathStr != null) {
-				grid = CsvParser2.Parse (turretPathStr);
+			if (savedTurretCsvStr != null) {
+				grid = CsvParser2.Parse (savedTurretCsvStr);
 			}
 			
 			RocketDamageInscrease(0.9f);

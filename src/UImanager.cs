@@ -58,7 +58,7 @@ public class UImanager : MonoBehaviour
     private float resetTime;
     private bool winPopupBoolCheck;
 
-    private int index___;
+    private int mapIndex;
     public static bool blockClickThroughCanvasBool;
     /// <summary>
     /// Stars earned per map, indexed by the "MapSelected" value. Start replaces this with the saved
@@ -75,7 +75,7 @@ public class UImanager : MonoBehaviour
     void Awake()
     {
         // Read in Awake so the map index is set before any Start or win logic uses it.
-        index___ = PlayerPrefs.GetInt("MapSelected");
+        mapIndex = PlayerPrefs.GetInt("MapSelected");
     }
 
     void Start()
@@ -245,7 +245,7 @@ public class UImanager : MonoBehaviour
             //park star3
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(1.97f, -0.07f, 55), 2.49f));
 
-            startInMap[index___] = 3;
+            startInMap[mapIndex] = 3;
         }
         else if (buildManager.ScoreIntPass >= 10 && buildManager.ScoreIntPass <= 19)
         {
@@ -257,7 +257,7 @@ public class UImanager : MonoBehaviour
             //park star2
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(0, -0.238f, 55), 1.89f));
 
-            startInMap[index___] = 2;
+            startInMap[mapIndex] = 2;
         }
         else if (buildManager.ScoreIntPass < 10)
         {
@@ -267,33 +267,33 @@ public class UImanager : MonoBehaviour
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(-2.037f, -0.393f, 55), 1.19f));
 
 
-            startInMap[index___] = 1;
+            startInMap[mapIndex] = 1;
         }
 
 
         // Saved only when the result is at least the stored count, so a worse run never lowers it.
         // Gold is paid only on improvement, 5 per newly earned star: 0 to 3 pays 15, 1 to 3 pays
         // 10, and 2 to 3 pays 5.
-        if (startInMap[index___] >= PlayerPrefsX.GetIntArray("startInMap1")[index___])
+        if (startInMap[mapIndex] >= PlayerPrefsX.GetIntArray("startInMap1")[mapIndex])
         {
-            if (startInMap[index___] > PlayerPrefsX.GetIntArray("startInMap1")[index___])
+            if (startInMap[mapIndex] > PlayerPrefsX.GetIntArray("startInMap1")[mapIndex])
             {
                 RewardTextObj.SetActive(true);
-                if (startInMap[index___] == 1)
+                if (startInMap[mapIndex] == 1)
                 {
                     temp_goldAdd = 5;
                     var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
                     PlayerPrefs.SetInt("Gold", tempgold);
                 }
-                if (startInMap[index___] == 2)
+                if (startInMap[mapIndex] == 2)
                 {
-                    if (PlayerPrefsX.GetIntArray("startInMap1")[index___] == 1)
+                    if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 1)
                     {
                         temp_goldAdd = 5;
                         var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
-                    if (PlayerPrefsX.GetIntArray("startInMap1")[index___] == 0)
+                    if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 0)
                     {
                         temp_goldAdd = 10;
                         var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
@@ -302,21 +302,21 @@ public class UImanager : MonoBehaviour
 
                 }
 
-                if (startInMap[index___] == 3)
+                if (startInMap[mapIndex] == 3)
                 {
-                    if (PlayerPrefsX.GetIntArray("startInMap1")[index___] == 1)
+                    if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 1)
                     {
                         temp_goldAdd = 10;
                         var tempgold = PlayerPrefs.GetInt("Gold") + 10;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
-                    if (PlayerPrefsX.GetIntArray("startInMap1")[index___] == 0)
+                    if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 0)
                     {
                         temp_goldAdd = 15;
                         var tempgold = PlayerPrefs.GetInt("Gold") + 15;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
-                    if (PlayerPrefsX.GetIntArray("startInMap1")[index___] == 2)
+                    if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 2)
                     {
                         temp_goldAdd = 5;
                         var tempgold = PlayerPrefs.GetInt("Gold") + 5;
@@ -356,7 +356,7 @@ public class UImanager : MonoBehaviour
             //park star3
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(1.97f, -0.07f, 55), 2.49f));
 
-            startInMap[index___] = 3;
+            startInMap[mapIndex] = 3;
 
         }
         else if (buildManager.ScoreIntPass >= 10 && buildManager.ScoreIntPass <= 19)
@@ -368,7 +368,7 @@ public class UImanager : MonoBehaviour
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(-2.037f, -0.393f, 55), 1.19f));
             //park star2
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(0, -0.238f, 55), 1.89f));
-            startInMap[index___] = 2;
+            startInMap[mapIndex] = 2;
 
         }
         else if (buildManager.ScoreIntPass < 10)
@@ -377,7 +377,7 @@ public class UImanager : MonoBehaviour
 
             //park star1
             StartCoroutine(IEnumFxBunglua(fxBunglua, new Vector3(-2.037f, -0.393f, 55), 1.19f));
-            startInMap[index___] = 1;
+            startInMap[mapIndex] = 1;
         }
         PlayerPrefsX.SetIntArray("startInMap1", startInMap);
         FireworkFx.SetActive(true);
@@ -394,9 +394,9 @@ public class UImanager : MonoBehaviour
     {
         yield return new WaitForSeconds(time_);
         GameObject effectIns = Instantiate(particle_, postion_, Quaternion.identity);
-        ParticleSystem particle__ = effectIns.GetComponent<ParticleSystem>();
-        particle__.Simulate(Time.unscaledDeltaTime, true, false);
-        particle__.Play();
+        ParticleSystem effectParticle = effectIns.GetComponent<ParticleSystem>();
+        effectParticle.Simulate(Time.unscaledDeltaTime, true, false);
+        effectParticle.Play();
         winRect.localPosition = new Vector3(0, 50f, 0);
         winpopupUp = true;
     }
@@ -423,7 +423,7 @@ public class UImanager : MonoBehaviour
     /// </summary>
     public void UnlockMap()
     {
-        if (index___ == StaticValue.nextMap)
+        if (mapIndex == StaticValue.nextMap)
         {
             StaticValue.nextMap = StaticValue.nextMap + 1;
             PlayerPrefs.SetInt("nextmap", StaticValue.nextMap);

@@ -17,15 +17,13 @@ public class UnlockWorld : MonoBehaviour
         // Every world except the first is locked here; the worlds reached are opened below.
         for (int i = 1; i < listWorldBtn.Length; i++)
         {
-            Image i_ = listWorldBtn[i].image;
             listWorldBtn[i].interactable = false; 
         }
 
         if (listWorldBtn[0])
         {
             listWorldBtn[0].interactable = true;
-            Image i_ = listWorldBtn[0].image;
-            i_.color = Color.white;
+            listWorldBtn[0].image.color = Color.white;
         }
 
         // Five maps make a world: nextMap 7 gives world 1, whose button gets WorldSprities[0].
