@@ -307,19 +307,19 @@ public class UImanager : MonoBehaviour
                     if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 1)
                     {
                         temp_goldAdd = 10;
-                        var tempgold = PlayerPrefs.GetInt("Gold") + 10;
+                        var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
                     if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 0)
                     {
                         temp_goldAdd = 15;
-                        var tempgold = PlayerPrefs.GetInt("Gold") + 15;
+                        var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
                     if (PlayerPrefsX.GetIntArray("startInMap1")[mapIndex] == 2)
                     {
                         temp_goldAdd = 5;
-                        var tempgold = PlayerPrefs.GetInt("Gold") + 5;
+                        var tempgold = PlayerPrefs.GetInt("Gold") + temp_goldAdd;
                         PlayerPrefs.SetInt("Gold", tempgold);
                     }
                 }
